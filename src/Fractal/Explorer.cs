@@ -2,6 +2,18 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public partial class Explorer : MonoBehaviour {
+    public Material mat;
+    public Slider redSlider, greenSlider, blueSlider;
+    public Toggle juliaToggle;
+    public Text helpText;
+    public Vector2 pos;
+    public float scale, angle, maxIter;
+
+    Vector2 smoothPos;
+    float smoothScale, smoothAngle;
+    Vector4 mousePos, colorFactors;
+    int julia;
+    bool slidersActive;
 
     public Explorer()
     {
