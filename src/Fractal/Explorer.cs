@@ -40,7 +40,7 @@ public partial class Explorer : MonoBehaviour {
         smoothScale = Mathf.Lerp(smoothScale, scale, 0.03f);
         smoothAngle = Mathf.Lerp(smoothAngle, angle, 0.03f);
 
-        float aspectRatio = (float)Screen.width / (float)Screen.height;
+        float aspectRatio = (float)Screen.width / Screen.height;
         float maxX = smoothScale;
         float maxY = smoothScale;
 
