@@ -85,9 +85,9 @@ public partial class Explorer : MonoBehaviour {
         if (Input.GetKey(KeyCode.P))
         {
             scale *= 1.01f;
-            if(scale > 5.7512478637695312f)
+            if(scale > 5.751248f)
             {
-                scale = 5.7512478637695312f;
+                scale = 5.751248f;
             }
         }
         if (Input.GetKey(KeyCode.Q))
